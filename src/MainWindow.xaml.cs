@@ -135,8 +135,7 @@ namespace CarLoanCalc
             }
             catch (Exception)
             {
-                annualRate = new decimal(0);
-                // The box is reset to its default, but this pass still calculates with 0.
+                annualRate = 2.75m;
                 tbInterestRate.Text ="2.75";
             }
 
@@ -146,8 +145,7 @@ namespace CarLoanCalc
             }
             catch (Exception)
             {
-                loanTime = 0;
-                // The box shows 36 again, but this calculation runs with a term of 0.
+                loanTime = 36;
                 tbTerm.Text = "36";
             }
 
