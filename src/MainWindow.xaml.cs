@@ -48,10 +48,16 @@ namespace CarLoanCalc
             try
             {
                 //To apply money format at run time in textbox
-                decimal value = Convert.ToDecimal(tbVehiclePrice.Text);
-                // Whichever currency box raised the event, only tbVehiclePrice is reformatted, for
-                // example 25000 becomes "25,000". Parse failures are swallowed.
-                tbVehiclePrice.Text = value.ToString("##,##", CultureInfo.CreateSpecificCulture("en-US"));
+                TextBox textBox = (TextBox)sender;
+                decimal value = Convert.ToDecimal(textBox.Text);
+                // The box that raised the event is reformatted, for example 25000 becomes "25,000",
+                // and the caret goes to the end so the typed digit follows. Parse failures are swallowed.
+                String text = value.ToString("##,##", CultureInfo.CreateSpecificCulture("en-US"));
+                if (text != textBox.Text)
+                {
+                    textBox.Text = text;
+                    textBox.CaretIndex = text.Length;
+                }
             }
             catch (Exception)
             {
