@@ -49,11 +49,13 @@ namespace CarLoanCalc
             {
                 //To apply money format at run time in textbox
                 TextBox textBox = (TextBox)sender;
-                decimal value = Convert.ToDecimal(textBox.Text);
+                decimal value = Convert.ToDecimal(textBox.Text, CultureInfo.InvariantCulture);
                 // The box that raised the event is reformatted, for example 25000 becomes "25,000",
-                // and the caret goes to the end so the typed digit follows. Parse failures are swallowed.
+                // and the caret goes to the end so the typed digit follows. Only whole numbers typed
+                // at the end are regrouped, so a selection, the caret and the cents stay where the
+                // user put them. Parse failures are swallowed.
                 String text = value.ToString("##,##", CultureInfo.CreateSpecificCulture("en-US"));
-                if (text != textBox.Text)
+                if (text != textBox.Text && textBox.SelectionLength == 0 && textBox.CaretIndex == textBox.Text.Length && !textBox.Text.Contains("."))
                 {
                     textBox.Text = text;
                     textBox.CaretIndex = text.Length;
@@ -96,7 +98,7 @@ namespace CarLoanCalc
             {
                 // Commas are stripped because CurrencyValidationTextBox inserts en-US grouping
                 // commas.
-                carPrice = Convert.ToDecimal(tbVehiclePrice.Text.Replace(",", "").Trim());
+                carPrice = Convert.ToDecimal(tbVehiclePrice.Text.Replace(",", "").Trim(), CultureInfo.InvariantCulture);
             }
             catch (Exception)
             {
@@ -106,7 +108,7 @@ namespace CarLoanCalc
 
             try
             {
-                downPayment = Convert.ToDecimal(tbDownPayment.Text.Replace(",", "").Trim());
+                downPayment = Convert.ToDecimal(tbDownPayment.Text.Replace(",", "").Trim(), CultureInfo.InvariantCulture);
             }
             catch (Exception)
             {
@@ -116,7 +118,7 @@ namespace CarLoanCalc
        
             try
             {
-                tradeIn = Convert.ToDecimal(tbTradeInValue.Text.Replace(",", "").Trim());
+                tradeIn = Convert.ToDecimal(tbTradeInValue.Text.Replace(",", "").Trim(), CultureInfo.InvariantCulture);
             }
             catch (Exception)
             {
@@ -127,7 +129,7 @@ namespace CarLoanCalc
 
             try
             {
-                tax = Convert.ToDecimal(tbSalesTax.Text.Replace(",", "").Trim());
+                tax = Convert.ToDecimal(tbSalesTax.Text.Replace(",", "").Trim(), CultureInfo.InvariantCulture);
             }
             catch (Exception)
             {
@@ -137,7 +139,7 @@ namespace CarLoanCalc
 
             try
             {
-                annualRate = Convert.ToDecimal(tbInterestRate.Text.Replace(",", "").Trim());
+                annualRate = Convert.ToDecimal(tbInterestRate.Text.Replace(",", "").Trim(), CultureInfo.InvariantCulture);
             }
             catch (Exception)
             {
@@ -167,9 +169,10 @@ namespace CarLoanCalc
             {
                 
                  // Amortized payment P·r·(1+r)^n / ((1+r)^n − 1). For example, 20000 financed at
-                 // 2.75% over 36 months gives about 579 per month. If the rate is zero, temp is 1
-                 // and the division throws, so the catch leaves the previous results on screen.
-                 monthlyPayment = ((carPrice - downPayment - tradeIn) * Convert.ToDecimal(monthlyRate) * temp) / (temp - 1);
+                 // 2.75% over 36 months gives about 579 per month. If the rate is zero, temp is 1,
+                 // so the amount is spread evenly over the term instead.
+                 monthlyPayment = monthlyRate == 0 ? (carPrice - downPayment - tradeIn) / loanTime
+                     : ((carPrice - downPayment - tradeIn) * Convert.ToDecimal(monthlyRate) * temp) / (temp - 1);
 
                  if (tax > 0)
                  {
@@ -208,7 +211,11 @@ namespace CarLoanCalc
             }
             catch (Exception)
             {
-              
+                // A term of 0, for example, cannot be calculated: clear the results rather than
+                // leave those of the previous inputs on screen.
+                tblMonthlyPayment.Text = "";
+                tblTotalofPayment.Text = "";
+                tblPayoffDate.Text = "";
             }
         }
 
