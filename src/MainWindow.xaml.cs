@@ -80,11 +80,11 @@ namespace CarLoanCalc
   
         private void CaclulateEMI()
         {
-            decimal carPrice = new decimal(0);
-            decimal downPayment = new decimal(0);
-            decimal tradeIn = new decimal(0);
-            decimal tax = new decimal(0);
-            decimal annualRate = new decimal(0);
+            decimal carPrice = 0;
+            decimal downPayment = 0;
+            decimal tradeIn = 0;
+            decimal tax = 0;
+            decimal annualRate = 0;
             int loanTime = 0;
             decimal monthlyPayment = 0;
             double monthlyRate = 0;
@@ -102,7 +102,7 @@ namespace CarLoanCalc
             }
             catch (Exception)
             {
-                carPrice = new decimal(0);
+                carPrice = 0;
                 tbVehiclePrice.Text = carPrice.ToString();
             }
 
@@ -112,7 +112,7 @@ namespace CarLoanCalc
             }
             catch (Exception)
             {
-                downPayment = new decimal(0);
+                downPayment = 0;
                 tbDownPayment.Text = downPayment.ToString();
             }
        
@@ -122,7 +122,7 @@ namespace CarLoanCalc
             }
             catch (Exception)
             {
-                tradeIn = new decimal(0);
+                tradeIn = 0;
                 tbTradeInValue.Text = tradeIn.ToString();
             }
 
@@ -133,7 +133,7 @@ namespace CarLoanCalc
             }
             catch (Exception)
             {
-                tax = new decimal(0);
+                tax = 0;
                 tbSalesTax.Text = tax.ToString();
             }
 
