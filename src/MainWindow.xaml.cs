@@ -201,12 +201,9 @@ namespace CarLoanCalc
                  // plus 36 months is January 2023.
                  myDate = myDate.AddMonths(loanTime);
 
-                 int m = myDate.Month;
-                 int y = myDate.Year;
+                 String monthname = CultureInfo.CurrentCulture.DateTimeFormat.GetMonthName(myDate.Month);
 
-                 String monthname = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.GetMonthName(m);
-
-                 tblPayoffDate.Text = monthname + "," + y.ToString(); 
+                 tblPayoffDate.Text = monthname + "," + myDate.Year.ToString(); 
             
             }
             catch (Exception)
